@@ -1,0 +1,102 @@
+namespace WiScan
+{
+    partial class FormEula
+    {
+        #region COMPONENTS
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        #endregion
+
+        #region IDisposable
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+        #region METHODS
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.rchtbxEula = new System.Windows.Forms.RichTextBox();
+            this.butnAccept = new System.Windows.Forms.Button();
+            this.butnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // rchtbxEula
+            // 
+            this.rchtbxEula.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.rchtbxEula.BackColor = System.Drawing.Color.Beige;
+            this.rchtbxEula.Location = new System.Drawing.Point(3, 13);
+            this.rchtbxEula.Name = "rchtbxEula";
+            this.rchtbxEula.Size = new System.Drawing.Size(531, 477);
+            this.rchtbxEula.TabIndex = 0;
+            this.rchtbxEula.Text = "";
+            // 
+            // butnAccept
+            // 
+            this.butnAccept.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.butnAccept.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.butnAccept.Location = new System.Drawing.Point(146, 496);
+            this.butnAccept.Name = "butnAccept";
+            this.butnAccept.Size = new System.Drawing.Size(87, 25);
+            this.butnAccept.TabIndex = 1;
+            this.butnAccept.Text = "Accept";
+            this.butnAccept.UseVisualStyleBackColor = true;
+            this.butnAccept.Click += new System.EventHandler(this.butnAccept_Click);
+            // 
+            // butnCancel
+            // 
+            this.butnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.butnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.butnCancel.Location = new System.Drawing.Point(303, 496);
+            this.butnCancel.Name = "butnCancel";
+            this.butnCancel.Size = new System.Drawing.Size(87, 25);
+            this.butnCancel.TabIndex = 2;
+            this.butnCancel.Text = "Cancel";
+            this.butnCancel.UseVisualStyleBackColor = true;
+            this.butnCancel.Click += new System.EventHandler(this.butnCancel_Click);
+            // 
+            // FormEula
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(549, 524);
+            this.ControlBox = false;
+            this.Controls.Add(this.butnCancel);
+            this.Controls.Add(this.butnAccept);
+            this.Controls.Add(this.rchtbxEula);
+            this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Name = "FormEula";
+            this.Text = "Wi-F- Scanner End User License Agreement";
+            this.Load += new System.EventHandler(this.FormEula_Load);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+        #endregion
+        #region DATA
+        private System.Windows.Forms.RichTextBox rchtbxEula;
+        private System.Windows.Forms.Button butnAccept;
+        private System.Windows.Forms.Button butnCancel;
+        #endregion
+    }
+}
