@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
+{
+	/// <summary>
+	/// XML serialization of a document through SharpZipLib's deflate streams, to a file or to a
+	/// buffer, and back.
+	/// </summary>
+	public static class ZStreamer<T>
+	{
+		/// <param name="bCompressed">true: the file is deflated; false: plain XML</param>
+		public static T Load(string sPath, bool bCompressed)
+		{
+			using (Stream fs = File.OpenRead(sPath))
+			{
+				return Deserialize(bCompressed ? new InflaterInputStream(fs) : fs);
+			}
+		}
+
+		/// <param name="bCompressed">true: the file is deflated; false: plain XML</param>
+		public static void Save(T tDoc, string sPath, bool bCompressed)
+		{
+			using (Stream fs = File.Create(sPath))
+			{
+				if (bCompressed)
+				{
+					using (DeflaterOutputStream zs = new DeflaterOutputStream(fs))
+						Serialize(tDoc, zs, Encoding.Unicode);
+				}
+				else
+				{
+					Serialize(tDoc, fs, Encoding.Unicode);
+				}
+			}
+		}
+
+		public static T LoadBinaryCompressed(byte[] abData)
+		{
+			return Deserialize(new InflaterInputStream(new MemoryStream(abData)));
+		}
+
+		public static byte[] SaveBinaryCompresssed(T tDoc, Encoding enc)
+		{
+			MemoryStream ms = new MemoryStream();
+			using (DeflaterOutputStream zs = new DeflaterOutputStream(ms))
+				Serialize(tDoc, zs, enc);
+			return ms.ToArray();
+		}
+
+		private static void Serialize(T tDoc, Stream stream, Encoding enc)
+		{
+			StreamWriter sw = new StreamWriter(stream, enc);
+			new XmlSerializer(typeof(T)).Serialize(sw, tDoc);
+			sw.Flush();
+		}
+
+		private static T Deserialize(Stream stream)
+		{
+			return (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+		}
+	}
+}
