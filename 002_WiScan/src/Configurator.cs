@@ -12,7 +12,7 @@ using ZenraTra.Config;
 using ZenraTra.Forms;
 using ZenraTra.General;
 
-using NativeWifi.Wlan;
+using static NativeWifi.Wlan;
 
 namespace WiScan
 {

@@ -395,7 +395,7 @@ namespace WiScan
 
 
 
-		void IDisposable.Dispose()
+		public void Dispose()
 		{
 			if ( Client != null )
 			{
