@@ -27,6 +27,8 @@ namespace WiScan
         {
             ctxmnu = new ContextMenu();
             InitializeComponent();
+            // Mono lays a tool strip text box out at the width of its text, none when empty.
+            tstbxFind.TextBox.MinimumSize = new Size(200, 0);
 
             mnuiCopy = new MenuItem("Copy");
             mnuiCopy.Click += new EventHandler(this.mnuiCopy_Click);
