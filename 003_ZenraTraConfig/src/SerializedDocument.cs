@@ -57,12 +57,9 @@ namespace ZenraTra.Config
 			DocumentTypeName = GenerateDocumentTypeInternalName();
 		}
 
-		/// <summary>
-		/// This path skips GenerateDocumentTypeInternalName, so DocumentTypeName stays the plain
-		/// class name and can fail VerifyIdentity.
-		/// </summary>
 		public SerializedDocument(string sDocumentFileName) : base(sDocumentFileName)
 		{
+			DocumentTypeName = GenerateDocumentTypeInternalName();
 		}
 
 		public string GenerateDocumentTypeInternalName()
