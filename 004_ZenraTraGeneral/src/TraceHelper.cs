@@ -13,9 +13,7 @@ namespace ZenraTra.General
 			/// <summary>Tracing is off; nothing is written.</summary>
 			None,
 			/// <summary>System.Diagnostics.Trace listeners.</summary>
-			Trace,
-			/// <summary>The console.</summary>
-			Console
+			Trace
 		}
 
 		public static ETarget Target { get; set; } = ETarget.Trace;
@@ -26,9 +24,6 @@ namespace ZenraTra.General
 			{
 				case ETarget.Trace:
 					System.Diagnostics.Trace.WriteLine(sLine);
-					break;
-				case ETarget.Console:
-					System.Console.WriteLine(sLine);
 					break;
 			}
 		}
