@@ -9,13 +9,13 @@ namespace WiScan
     /// </summary>
     public class LVRowCol
     {
-        private readonly ListView ListView;
+        private readonly ListView lvw;
         public int Row { get; set; }
         public int Col { get; set; }
 
         public LVRowCol(ListView lvw)
         {
-            ListView = lvw;
+            this.lvw = lvw;
             Row = 0;
             Col = -1;
         }
@@ -25,7 +25,7 @@ namespace WiScan
         /// </summary>
         public string Value
         {
-            get { return ListView.Items[Row].SubItems[Col].Text; }
+            get { return lvw.Items[Row].SubItems[Col].Text; }
         }
 
         /// <summary>
@@ -36,14 +36,14 @@ namespace WiScan
         {
             int iRow = Row;
             int iCol = Col + 1;
-            if (iCol >= ListView.Columns.Count)
+            if (iCol >= lvw.Columns.Count)
             {
                 iCol = 0;
                 iRow++;
             }
-            if (iRow >= ListView.Items.Count)
+            if (iRow >= lvw.Items.Count)
             {
-                if (!bWrap || ListView.Items.Count == 0) return false;
+                if (!bWrap || lvw.Items.Count == 0) return false;
                 iRow = 0;
             }
             Row = iRow;

@@ -37,15 +37,15 @@ namespace ZenraTra.General
 		/// </summary>
 		public class DocType
 		{
-			private readonly string Extension;
-			private readonly string ClassName;
-			private readonly string Description;
+			private readonly string sExtension;
+			private readonly string sClassName;
+			private readonly string sDescription;
 
 			public DocType(string sExtension, string sClassName, string sDescription)
 			{
-				Extension = sExtension;
-				ClassName = sClassName;
-				Description = sDescription;
+				this.sExtension = sExtension;
+				this.sClassName = sClassName;
+				this.sDescription = sDescription;
 			}
 
 			/// <summary>
@@ -53,9 +53,9 @@ namespace ZenraTra.General
 			/// </summary>
 			public bool AlreadyRegistered()
 			{
-				using (RegistryKey key = RegKeyOpenSafely(Registry.ClassesRoot, Extension, false))
+				using (RegistryKey key = RegKeyOpenSafely(Registry.ClassesRoot, sExtension, false))
 				{
-					return key != null && ClassName.Equals(key.GetValue(null));
+					return key != null && sClassName.Equals(key.GetValue(null));
 				}
 			}
 
@@ -63,11 +63,11 @@ namespace ZenraTra.General
 			{
 				try
 				{
-					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, Extension))
-						key.SetValue(null, ClassName, RegistryValueKind.String);
-					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, ClassName))
-						key.SetValue(null, Description, RegistryValueKind.String);
-					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, ClassName + @"\shell\open\command"))
+					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, sExtension))
+						key.SetValue(null, sClassName, RegistryValueKind.String);
+					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, sClassName))
+						key.SetValue(null, sDescription, RegistryValueKind.String);
+					using (RegistryKey key = RegKeyCreateSafely(Registry.ClassesRoot, sClassName + @"\shell\open\command"))
 						key.SetValue(null, string.Format("\"{0}\" \"%1\"", sExePathFile), RegistryValueKind.String);
 					return true;
 				}
@@ -79,8 +79,8 @@ namespace ZenraTra.General
 
 			public void UnregisterDocumentClass()
 			{
-				Registry.ClassesRoot.DeleteSubKeyTree(Extension, false);
-				Registry.ClassesRoot.DeleteSubKeyTree(ClassName, false);
+				Registry.ClassesRoot.DeleteSubKeyTree(sExtension, false);
+				Registry.ClassesRoot.DeleteSubKeyTree(sClassName, false);
 			}
 		}
 	}
