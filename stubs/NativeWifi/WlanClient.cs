@@ -77,21 +77,21 @@ namespace NativeWifi
 			}
 
 			/// <summary>
-			/// One network for each SSID among the BSS entries, with its profile where there is one.
-			/// The stand-in has no ad hoc profiles, so the flags change nothing.
+			/// One network for each SSID and BSS type among the BSS entries, with its profile where
+			/// there is one. The stand-in has no ad hoc profiles, so the flags change nothing.
 			/// </summary>
 			public Wlan.WlanAvailableNetwork[] GetAvailableNetworkList(Wlan.WlanGetAvailableNetworkFlags flags)
 			{
 				List<Wlan.WlanAvailableNetwork> l = new List<Wlan.WlanAvailableNetwork>();
-				foreach (var bsses in GetNetworkBssList().GroupBy(b => b.dot11Ssid))
+				foreach (var bsses in xAdapter.Elements("bss").GroupBy(x => new { sSsid = (string)x.Attribute("ssid"), type = Parse(x, "type", Wlan.Dot11BssType.Infrastructure) }))
 				{
-					XElement xProfile = xAdapter.Elements("profile").FirstOrDefault(x => (string)x.Attribute("ssid") == bsses.Key.ToString());
+					XElement xProfile = xAdapter.Elements("profile").FirstOrDefault(x => (string)x.Attribute("ssid") == bsses.Key.sSsid);
 					l.Add(new Wlan.WlanAvailableNetwork
 					{
-						dot11Ssid = bsses.Key,
-						dot11BssType = Wlan.Dot11BssType.Infrastructure,
+						dot11Ssid = new Wlan.Dot11Ssid(bsses.Key.sSsid),
+						dot11BssType = bsses.Key.type,
 						numberOfBssids = (uint)bsses.Count(),
-						wlanSignalQuality = bsses.Max(b => b.linkQuality),
+						wlanSignalQuality = bsses.Max(x => (uint)x.Attribute("linkQuality")),
 						profileName = (string)xProfile?.Attribute("name") ?? "",
 						securityEnabled = (bool?)xProfile?.Attribute("security") ?? false,
 						dot11DefaultAuthAlgorithm = Parse(xProfile, "auth", Wlan.Dot11AuthAlgorithm.Open),
