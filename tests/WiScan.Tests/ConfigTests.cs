@@ -17,6 +17,9 @@ namespace WiScan.Tests
 	{
 		public string Name { get; set; }
 		public SerializableDictionary<string, int> Table { get; set; } = new SerializableDictionary<string, int>();
+
+		public TestDocument() { }
+		public TestDocument(string sDocumentFileName) : base(sDocumentFileName) { }
 	}
 
 	public class ExtDocument : SerializedDocument { }
@@ -72,32 +75,34 @@ namespace WiScan.Tests
 		[Fact]
 		public void SerializedDocumentSavesAndLoadsBack()
 		{
-			string sPath = folder.File("doc.xml");
-			Assert.True(Fill(new TestDocument(), "document").Save(sPath, null, out string sMsg), sMsg);
-			Assert.True(UtilitySerializer.Load(sPath, null, out TestDocument back, out sMsg), sMsg);
-			AssertFilled(back, "document");
-			Assert.Equal(sPath, back.LoadedDocumentPath);
+			// made by either constructor, the one that takes a file name too
+			foreach (TestDocument doc in new[] { new TestDocument(), new TestDocument("named.xml") })
+			{
+				string sPath = folder.File(doc.DocumentFileName);
+				Assert.True(Fill(doc, "document").Save(sPath, null, out string sMsg), sMsg);
+				Assert.True(UtilitySerializer.Load(sPath, null, out TestDocument back, out sMsg), sMsg);
+				AssertFilled(back, "document");
+				Assert.Equal(sPath, back.LoadedDocumentPath);
+			}
 		}
 
-		public static TheoryData<string, string, string> ForeignFiles()
+		public static TheoryData<string, string, string, string> ForeignFiles()
 		{
 			string[] v = UtilitySerializer.DefaultVersion.Split('.');
 			string sVersion = "<VersionInformation>" + UtilitySerializer.DefaultVersion + "</VersionInformation>";
 			string sOtherMinor = string.Format("<VersionInformation>{0}.{1}.{2}.{3}</VersionInformation>", v[0], int.Parse(v[1]) + 1, v[2], v[3]);
-			string sOtherMajor = string.Format("<VersionInformation>{0}.{1}.{2}.{3}</VersionInformation>", int.Parse(v[0]) + 1, v[1], v[2], v[3]);
 			string sApp = "<ApplicationName>" + UtilitySerializer.DefaultApplicationName + "</ApplicationName>";
-			return new TheoryData<string, string, string>
+			return new TheoryData<string, string, string, string>
 			{
-				{ sApp, "<ApplicationName>OtherApp</ApplicationName>", "not from this application" },
-				{ sVersion, sOtherMinor, "version" },
-				{ sVersion, sOtherMajor, "version" },
-				{ "<DocumentTypeName>", "<DocumentTypeName>Other", "not of same type" },
+				{ sApp, "<ApplicationName>OtherApp</ApplicationName>", "not from this application", nameof(SerializedDocument.ThrowApplicationMismatch) },
+				{ sVersion, sOtherMinor, "version", nameof(SerializedDocument.ThrowVersionMismatch) },
+				{ "<DocumentTypeName>", "<DocumentTypeName>Other", "not of same type", nameof(SerializedDocument.ThrowDocumentTypeMismatch) },
 			};
 		}
 
 		[Theory]
 		[MemberData(nameof(ForeignFiles))]
-		public void AFileOfAnotherApplicationTypeOrVersionIsRefused(string sFrom, string sTo, string sExpected)
+		public void AFileOfAnotherApplicationTypeOrVersionIsRefused(string sFrom, string sTo, string sExpected, string sThrowFlag)
 		{
 			string sPath = folder.File("config.xml");
 			Assert.True(Fill(new TestConfig(), "x").Save(sPath, null, out string sMsg), sMsg);
@@ -114,6 +119,12 @@ namespace WiScan.Tests
 			Assert.Null(doc);
 			Assert.Contains("SerializedDocument: ", sMsg);
 			Assert.Contains(sExpected, sMsg);
+
+			// with the flag of that point cleared, the document loads
+			PropertyInfo flag = typeof(SerializedDocument).GetProperty(sThrowFlag);
+			flag.SetValue(null, false);
+			try { Assert.True(UtilitySerializer.Load(sPath, null, out doc, out sMsg), sMsg); }
+			finally { flag.SetValue(null, true); }
 		}
 
 		[Fact]

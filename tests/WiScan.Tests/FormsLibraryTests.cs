@@ -42,6 +42,12 @@ namespace WiScan.Tests
 			Assert.Equal("WiScan test log", DefaultValue("WiScanTest.Log"));
 			Assert.Equal("\"" + sExe + "\" \"%1\"", DefaultValue(@"WiScanTest.Log\shell\open\command"));
 
+			// registered already: nothing is written again, so a type removed by hand stays removed
+			Registry.ClassesRoot.DeleteSubKeyTree(".wstlog");
+			Registry.ClassesRoot.DeleteSubKeyTree("WiScanTest.Log");
+			Assert.True(app.Register());
+			Assert.Null(DefaultValue(".wstlog"));
+
 			Assert.True(app.Unregister());
 			Assert.False(app.ApplicationRegistered());
 			Assert.False(app.DocumentsRegistered());

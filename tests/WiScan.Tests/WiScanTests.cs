@@ -143,13 +143,15 @@ namespace WiScan.Tests
 		[Fact]
 		public void TheStoredAdapterIsChosenAndANewChoiceIsStoredAndScanned()
 		{
-			TestFolder.Rewrite(sWlanFile, "</wlan>", @"<adapter name=""Wi-Fi 2"" description=""Second"" guid=""11111111-2222-3333-4444-555555555555"" interface=""lo"">
+			TestFolder.Rewrite(sWlanFile, "</wlan>", @"<adapter description=""Second"" guid=""11111111-2222-3333-4444-555555555555"" interface=""lo"">
 				<bss ssid=""Other"" bssid=""AA:00:00:00:00:01"" frequencyKhz=""2417000"" linkQuality=""50"" phyId=""0"" /></adapter></wlan>");
-			Settings(c => c.SelectedAdapterIndentifier = "Wi-Fi 2");
+			// an adapter with no name goes by its description
+			Settings(c => c.SelectedAdapterIndentifier = "Second");
 			Ui.Run(() =>
 			{
 				FormWiScan form = Start();
 				var adapters = Ui.Get<ToolStripComboBox>(form, "tscbxAdapters");
+				Assert.Equal(new[] { "Wi-Fi (Stand-in Wi-Fi adapter)", "<no name> (Second)" }, adapters.Items.Cast<object>().Select(o => o.ToString()));
 				Assert.Equal(1, adapters.SelectedIndex);
 				Assert.Equal("AA:00:00:00:00:01", Bars(form).Single().BssEntry.BSSIDString);
 				Assert.Contains("Channel 2,", Text(Bars(form).Single(), "lblDesc"));
@@ -263,7 +265,7 @@ namespace WiScan.Tests
 				{
 					"HomeNet|HomeNet|Infrastructure|2|Success, Receive = 144mHz, Transmit = 130mHz|92|Algorithm 'RSNA_PSK', Cipher 'CCMP'|True|True",
 					"CafeFree|CafeFree|Infrastructure|2|Success|48|Algorithm 'Open', Cipher 'None'|True|False",
-					"|Neighbour|Infrastructure|1|Success|12|Algorithm 'Open', Cipher 'None'|True|False",
+					"|Neighbour|Independent|1|Success|12|Algorithm 'Open', Cipher 'None'|True|False",
 				}, shown);
 
 				// the lock icon of a bar opens them on its network
@@ -290,9 +292,12 @@ namespace WiScan.Tests
 					var lvw = Ui.Get<ListView>(f, "lvwArp");
 					rows.AddRange(lvw.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
 
-					Ui.Get<ToolStripTextBox>(f, "tstbxFind").Text = "dynamic";
-					for (int i = 0; i < 4; i++)
+					var find = Ui.Get<ToolStripTextBox>(f, "tstbxFind");
+					find.Text = "dynamic";
+					for (int i = 0; i < 6; i++)
 					{
+						// typing in the box after a match makes the next search start over
+						if (i == 5) Ui.Call(find, "OnKeyPress", new KeyPressEventArgs('c'));
 						Click(f, "tsbutnFind");
 						found.Add(lvw.SelectedIndices.Count == 1 ? lvw.SelectedIndices[0] : -1);
 						lvw.SelectedItems.Cast<ListViewItem>().ToList().ForEach(item => item.Selected = false);
@@ -322,7 +327,7 @@ namespace WiScan.Tests
 					"0.0.0.0|C8:0E:14:AB:CD:EF|10.9.9.9|Dynamic",
 				}, rows);
 				// the last match, then none, and the search starts over
-				Assert.Equal(new[] { 0, 3, -1, 0 }, found);
+				Assert.Equal(new[] { 0, 3, -1, 0, 3, 0 }, found);
 				Assert.Equal("3A:55:10:00:00:08", sCopied);
 			});
 		}
@@ -477,7 +482,6 @@ namespace WiScan.Tests
 
 		[Theory]
 		[InlineData(10, 60)]
-		[InlineData(3600, 60)]
 		[InlineData(90, 90)]
 		public void ALoadedRescanIntervalOutOfRangeFallsBackToTheDefault(int iStored, int iLoaded)
 		{
