@@ -562,6 +562,7 @@ namespace ZenraTra.Config
 			sMsg = null;
 			FileStream stream = null;
 			bool bEncrypted = !string.IsNullOrEmpty(sPassword);
+			CultureInfo loc = Thread.CurrentThread.CurrentCulture;
 
 			try
 			{
@@ -593,29 +594,21 @@ namespace ZenraTra.Config
 				if (stream == null) throw new System.ApplicationException(
 							  "SerializedDocument: Unable to open output XML document file.");
 
-				if (bEncrypted)
-				{
-					mw = new MemoryStream();
-					tw = new StreamWriter(mw);
-				}
-				else
-				{
-					// This writer is never flushed here, so plain output relies on the
-					// serializer's own flush before the truncation in the finally block.
-					tw = new StreamWriter(stream);
-				}
+				// The XML is buffered in memory, plain or encrypted, so the file is written only
+				// once serialization has succeeded and a failure leaves the previous document.
+				mw = new MemoryStream();
+				tw = new StreamWriter(mw);
 
 
 				// Need to XML serialize
 				enterSerialization();
 
 				// Invariant culture keeps the number and date text independent of the user's
-				// locale; Load switches culture the same way, so both sides agree.
-				CultureInfo loc = Thread.CurrentThread.CurrentCulture;
+				// locale; Load switches culture the same way, so both sides agree. The finally block
+				// restores the caller's culture.
 				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 				XmlSerializer xs = new XmlSerializer(this.GetType());
 				xs.Serialize(tw, this);
-				Thread.CurrentThread.CurrentCulture = loc;
 
 				// Set before encryption completes, so later Saves without a path reuse this file.
 				LoadedDocumentPath = sPath;
@@ -627,6 +620,10 @@ namespace ZenraTra.Config
 
 					stream.Write(c, 0, c.Length);
 					mw.Dispose();
+				}
+				else
+				{
+					mw.WriteTo(stream);
 				}
 
 				// Invoke post-save notifier
@@ -642,8 +639,9 @@ namespace ZenraTra.Config
 				if (stream != null)
 				{
 					// Cuts off leftover bytes from a longer previous file, because the stream was
-					// opened with OpenOrCreate.
-					stream.SetLength(stream.Position);	// Truncate the file
+					// opened with OpenOrCreate. Nothing written means the save failed: the file stays.
+					if (stream.Position > 0)
+						stream.SetLength(stream.Position);	// Truncate the file
 					stream.Close();
 					stream.Dispose();
 				}
@@ -651,6 +649,7 @@ namespace ZenraTra.Config
 				// Runs even when the failure came before enterSerialization; the clamp at zero
 				// keeps the depth from going negative.
 				leaveSerialization();
+				Thread.CurrentThread.CurrentCulture = loc;
 			}
 
 			return sMsg == null;
@@ -672,11 +671,16 @@ namespace ZenraTra.Config
 			txout = default(TXML);
 			TextReader aut = null;
 			bool bEncrypted = !string.IsNullOrEmpty(sPassword);
+			CultureInfo loc = Thread.CurrentThread.CurrentCulture;
 
 			// Get all the parameters we need for an open file
 
 			try
 			{
+				// Entered before any code that can throw, so the finally block's leave always
+				// pairs with it.
+				enterSerialization();
+
 				MemoryStream mr = null;
 
 				// Ensure that we have a file to work with
@@ -695,7 +699,7 @@ namespace ZenraTra.Config
 
 				if (bEncrypted)
 				{
-					var afs = new FileStream(sPath, FileMode.Open);
+					var afs = new FileStream(sPath, FileMode.Open, FileAccess.Read);
 					var bs = new byte[afs.Length];
 
 					int ct = afs.Read(bs, 0, (int)afs.Length);
@@ -726,9 +730,6 @@ namespace ZenraTra.Config
 				// Get an XML serializer and use it to read the document
 				XmlSerializer xs = new XmlSerializer(typeof(TXML));
 
-				enterSerialization();
-
-				CultureInfo loc = Thread.CurrentThread.CurrentCulture;
 				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 				XmlReaderSettings xrs = new XmlReaderSettings();
 				// DTDs are prohibited and there is no resolver, so the document cannot pull in
@@ -738,7 +739,6 @@ namespace ZenraTra.Config
 				xrs.IgnoreWhitespace = true;
 				xrs.CheckCharacters = false;
 				object tt = xs.Deserialize(XmlReader.Create(aut, xrs));
-				Thread.CurrentThread.CurrentCulture = loc;
 
 				txout = (TXML)tt;
 
@@ -769,6 +769,7 @@ namespace ZenraTra.Config
 				}
 
 				leaveSerialization();
+				Thread.CurrentThread.CurrentCulture = loc;
 			}
 
 			if (sErrorMessage != null)
@@ -791,7 +792,7 @@ namespace ZenraTra.Config
 
 			try
 			{
-				// Entered before any code that can throw, unlike Load, so the finally block's
+				// Entered before any code that can throw, as in Load, so the finally block's
 				// leave always pairs with it.
 				enterSerialization();
 
@@ -809,7 +810,7 @@ namespace ZenraTra.Config
 
 				if (bEncrypted)
 				{
-					var afs = new FileStream(sPath, FileMode.Open);
+					var afs = new FileStream(sPath, FileMode.Open, FileAccess.Read);
 					var bs = new byte[afs.Length];
 
 					int ct = afs.Read(bs, 0, (int)afs.Length);
@@ -890,12 +891,12 @@ namespace ZenraTra.Config
 
 				if(bEncrypted)
 				{
+					var bc = ICSharpCode.SharpZipLib.Zip.Compression.Streams.ZStreamer<TXML>.SaveBinaryCompresssed(tx, Encoding.Unicode);
+					var bcr = ZenraTra.Encryption.RijndaelStream.EncryptOnce(bc, sPassword, false);
 					FileStream efs = new FileStream(sPath, FileMode.OpenOrCreate, FileAccess.Write);
 					if (efs == null)
 						throw new System.ApplicationException("UtilitySerializer: unable to create encrypted and compressed output file");
 
-					var bc = ICSharpCode.SharpZipLib.Zip.Compression.Streams.ZStreamer<TXML>.SaveBinaryCompresssed(tx, Encoding.Unicode);
-					var bcr = ZenraTra.Encryption.RijndaelStream.EncryptOnce(bc, sPassword, false);
 					efs.Write(bcr, 0, bcr.Length);
 					// Truncate because OpenOrCreate would otherwise keep the tail of a longer old
 					// file.

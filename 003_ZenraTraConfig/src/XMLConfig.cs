@@ -141,7 +141,7 @@ namespace ZenraTra.Config
             // four parts.
             if (!IsCompatibleVersion())
             {
-                Trace.WriteLine(String.Format("XMLConfig: document from version {0} loaded into application version {1}", DefaultVersion, VersionInformation));
+                Trace.WriteLine(String.Format("XMLConfig: document from version {0} loaded into application version {1}", VersionInformation, DefaultVersion));
                 throw new ApplicationException(String.Format("XMLConfig: document version incompatibilty: file is {0}, application is {1}.", VersionInformation, DefaultVersion));
             }
         }

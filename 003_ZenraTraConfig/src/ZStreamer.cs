@@ -23,7 +23,8 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
 		/// <param name="bCompressed">true: the file is deflated; false: plain XML</param>
 		public static void Save(T tDoc, string sPath, bool bCompressed)
 		{
-			using (Stream fs = File.Create(sPath))
+			// Serialized in memory first, so a failing serialization leaves the file as it was.
+			using (MemoryStream fs = new MemoryStream())
 			{
 				if (bCompressed)
 				{
@@ -34,6 +35,7 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
 				{
 					Serialize(tDoc, fs, Encoding.Unicode);
 				}
+				File.WriteAllBytes(sPath, fs.ToArray());
 			}
 		}
 

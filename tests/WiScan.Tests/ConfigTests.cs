@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 using ZenraTra.Config;
 
@@ -17,6 +19,7 @@ namespace WiScan.Tests
 	{
 		public string Name { get; set; }
 		public SerializableDictionary<string, int> Table { get; set; } = new SerializableDictionary<string, int>();
+		public object Extra { get; set; }
 
 		public TestDocument() { }
 		public TestDocument(string sDocumentFileName) : base(sDocumentFileName) { }
@@ -43,6 +46,16 @@ namespace WiScan.Tests
 			table["two"] = 2;
 			doc.Options.Save("colour", "blue");
 			doc.Options.Save("width", 640);
+			return doc;
+		}
+
+		/// <summary>
+		/// A document whose serialization fails: its serializer doesn't know the type of Extra.
+		/// </summary>
+		static TestDocument Unserializable()
+		{
+			TestDocument doc = Fill(new TestDocument(), "unsaved");
+			doc.Extra = new ExtDocument();
 			return doc;
 		}
 
@@ -162,6 +175,11 @@ namespace WiScan.Tests
 			Assert.DoesNotContain("packed", File.ReadAllText(sPath));
 			Assert.True(UtilitySerializer.LoadCompressed(sPath, sPassword, out TestDocument back, out sMsg), sMsg);
 			AssertFilled(back, "packed");
+
+			// a save that fails leaves the document saved before
+			Assert.False(UtilitySerializer.SaveCompressed(sPath, sPassword, Unserializable(), out sMsg));
+			Assert.True(UtilitySerializer.LoadCompressed(sPath, sPassword, out back, out sMsg), sMsg);
+			AssertFilled(back, "packed");
 		}
 
 		[Fact]
@@ -182,6 +200,12 @@ namespace WiScan.Tests
 			Assert.True(Fill(new TestDocument(), "short").Save(sPath, null, out sMsg), sMsg);
 			Assert.True(UtilitySerializer.Load(sPath, null, out TestDocument back, out sMsg), sMsg);
 			AssertFilled(back, "short");
+
+			// a save that fails, plain or with a password, leaves the document saved before
+			Assert.False(Unserializable().Save(sPath, null, out sMsg));
+			Assert.False(Unserializable().Save(sPath, "password", out sMsg));
+			Assert.True(UtilitySerializer.Load(sPath, null, out back, out sMsg), sMsg);
+			AssertFilled(back, "short");
 		}
 
 		[Fact]
@@ -192,7 +216,15 @@ namespace WiScan.Tests
 
 			string sPath = folder.File("broken.xml");
 			File.WriteAllText(sPath, "<?xml version=\"1.0\"?><TestDocument><Name>");
-			Assert.False(UtilitySerializer.Load(sPath, null, out doc, out sMsg));
+			// the caller's culture is back after the failed load
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+			try
+			{
+				Assert.False(UtilitySerializer.Load(sPath, null, out doc, out sMsg));
+				Assert.Equal("fr-FR", Thread.CurrentThread.CurrentCulture.Name);
+			}
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 			Assert.Null(doc);
 			// the message of the serializer's exception and of the XML reader's within it
 			Assert.Contains("There is an error in XML document", sMsg);
