@@ -66,8 +66,8 @@ namespace ZenraTra.Forms
                     // registering the application's open command
                     string sKey = ApplicationCommandKeyName();
                     string sValue = String.Format("\"{0}\" {1}",sExePathFile, sArgs);
-                    RegistryKey command_key = RegHandler.RegKeyCreateSafely(Microsoft.Win32.Registry.ClassesRoot, sKey);
-                    command_key.SetValue(null, sValue, RegistryValueKind.String);
+                    using (RegistryKey command_key = RegHandler.RegKeyCreateSafely(Microsoft.Win32.Registry.ClassesRoot, sKey))
+                        command_key.SetValue(null, sValue, RegistryValueKind.String);
                     success = true;
                 }
             }
