@@ -184,7 +184,7 @@ namespace WiScan
             bool bSuccess = false;
             try
             {
-                Process process = new Process();
+                using Process process = new Process();
 
                 // Configure the process using the StartInfo properties.
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -197,6 +197,7 @@ namespace WiScan
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.Start();
                 string sAll = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
                 string[] asLines = sAll.Split( new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries );
                 IPAddress ipAdapter = null;
                 Match match = null;

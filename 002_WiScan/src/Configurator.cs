@@ -95,7 +95,7 @@ namespace WiScan
         // 'imgName': no extension or path.  Full resource name is implied from 'imgName'.
         //     For example, "myimage" becomes "WiScan.Images.myimage.png".
         // note: Caller must call the 'Dispose' method of the returned Image.
-        public static Image GetImageByName(string imgName, bool bDisposeStream = true)
+        public static Image GetImageByName(string imgName, bool bDisposeStream = false)
         {
             string resName = UtilitySerializer.ResourceName(imgName, "Images");
             // Resources are read from the assembly that holds FormWiScan. A missing resource

@@ -132,6 +132,7 @@ namespace WiScan
 			try
 			{
 				proc = Process.Start( sUrl );
+				proc?.Dispose();
 			}
 			catch ( Exception e )
 			{

@@ -54,9 +54,9 @@ namespace WiScan
             tbxAlias.Text = Hint.Alias;
             tbxNotes.Text = Hint.Note;
             // This must follow the Text assignments above, because each assignment fires
-            // TextChanged, which sets these flags to true. The IP flag is cast to bool during
-            // validation and on OK, so it must never be left null.
-            tbxIPAddress.Tag = tbxNotes.Tag = tbxAlias.Tag = false;
+            // TextChanged, which sets these flags and Edited to true. The IP flag is cast to bool
+            // during validation and on OK, so it must never be left null.
+            tbxIPAddress.Tag = tbxNotes.Tag = tbxAlias.Tag = Edited = false;
             tbxSecurity.Text = null;
             ckbxConnected.Checked = BssEntry.Connected;
             ckbxConnected.Enabled = false;
@@ -156,7 +156,7 @@ namespace WiScan
 
         private void tbxIPAddress_Validated(object sender, EventArgs e)
         {
-            Edited = true;
+            Edited |= (bool)tbxIPAddress.Tag;
         }
 
         private void tbxNotes_TextChanged(object sender, EventArgs e)

@@ -12,7 +12,7 @@ namespace WiScan
         /// </summary>
         private int cFiddle = 0;
         /// <summary>
-        /// Set by the reset button. OK then calls ResetAllAliases again.
+        /// Set by the reset button. OK then calls ResetAllAliases; Cancel leaves the aliases.
         /// </summary>
         private bool bResetAliases = false;
 
@@ -95,7 +95,6 @@ namespace WiScan
         private void butnReset_Click(object sender, EventArgs e)
         {
             bResetAliases = true;
-            Configurator.Current.ResetAllAliases();
             this.butnReset.Enabled = false;
         }
 

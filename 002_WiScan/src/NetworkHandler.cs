@@ -150,7 +150,7 @@ namespace WiScan
 
 			// look for BSSID hint on BSSID for interrogation
 
-			BSSHint bssHint = Configurator.Current.GetBssidHint( bssEntry.dot11Bssid );
+			BSSHint bssHint = Configurator.Current?.GetBssidHint( bssEntry.dot11Bssid );
 			if ( bssHint == null )
 				return null;
 
@@ -183,7 +183,7 @@ namespace WiScan
 				IPAddress ipAdapt = AdapterIPV4Address();
 				foreach ( ARPScanner.ArpItem ai in items )
 				{
-					if ( bUnifyNetworks || IPCompare(ai.AdapterAddress, ipAdapt) == 0 )
+					if ( bUnifyNetworks || ( ipAdapt != null && IPCompare(ai.AdapterAddress, ipAdapt) == 0 ) )
 					{
 						ipAssoc = ai.Address;
 						break;

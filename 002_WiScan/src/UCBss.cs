@@ -44,8 +44,8 @@ namespace WiScan
         /// </summary>
         static UCBss()
         {
-            imgLock = Configurator.GetImageByName("lock_24.png", true);
-            imgUnlock = Configurator.GetImageByName("unlock_24.png", true);
+            imgLock = Configurator.GetImageByName("lock_24.png", false);
+            imgUnlock = Configurator.GetImageByName("unlock_24.png", false);
         }
         #endregion
 
@@ -157,10 +157,12 @@ namespace WiScan
                 // rather than on the whole bar.
                 if (!string.IsNullOrEmpty(this.Alias))
                 {
-                    StringFormat sfmt = new StringFormat();
-                    sfmt.LineAlignment = StringAlignment.Center;
-                    sfmt.Alignment = StringAlignment.Center;
-                    e.Graphics.DrawString(this.Alias, this.lblDesc.Font, brush, rcDisplay, sfmt);
+                    using (StringFormat sfmt = new StringFormat())
+                    {
+                        sfmt.LineAlignment = StringAlignment.Center;
+                        sfmt.Alignment = StringAlignment.Center;
+                        e.Graphics.DrawString(this.Alias, this.lblDesc.Font, brush, rcDisplay, sfmt);
+                    }
                 }
             }
         }

@@ -201,7 +201,7 @@ namespace ZenraTra.Config
 		/// Returns null when the resource is not found. Passing false for bDisposeStream leaves the
 		/// stream open, which System.Drawing needs for some images after FromStream.
 		/// </summary>
-		public static System.Drawing.Image GetImageByName(Assembly asm, string sFolder, string imgName, bool bDisposeStream = true)
+		public static System.Drawing.Image GetImageByName(Assembly asm, string sFolder, string imgName, bool bDisposeStream = false)
 		{
 			System.Drawing.Image img;
 			string sResName;
@@ -220,12 +220,12 @@ namespace ZenraTra.Config
 			return img;
 		}
 
-		public static System.Drawing.Image GetImageByName(Type typeBase, string sFolder, string imgName, bool bDisposeStream = true)
+		public static System.Drawing.Image GetImageByName(Type typeBase, string sFolder, string imgName, bool bDisposeStream = false)
 		{
 			return GetImageByName(typeBase.Assembly, sFolder, imgName, bDisposeStream);
 		}
 
-		public static System.Drawing.Image GetImageByName( string sFolder, string imgName, bool bDisposeStream = true)
+		public static System.Drawing.Image GetImageByName( string sFolder, string imgName, bool bDisposeStream = false)
 		{
 			return GetImageByName(ApplicationAssembly, sFolder, imgName, bDisposeStream);
 		}

@@ -363,6 +363,10 @@ namespace WiScan.Tests
 			Func<string, string> address = sBssid => nh.GetIPAddress(bsses.Single(b => b.BSSIDString == sBssid).BssEntry, false)?.ToString();
 			Assert.Equal(sHomeNet, address("00:11:22:33:44:01"));
 			Assert.Equal(sNeighbour, address("C8:0E:14:AB:CD:EF"));
+
+			// with no adapter address, no row is on the adapter's network
+			nh.SelectAdapter(null);
+			Assert.Equal(sNeighbour, address("C8:0E:14:AB:CD:EF"));
 		}
 
 		[Fact]
