@@ -24,19 +24,18 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
 		public static void Save(T tDoc, string sPath, bool bCompressed)
 		{
 			// Serialized in memory first, so a failing serialization leaves the file as it was.
-			using (MemoryStream fs = new MemoryStream())
+			byte[] abData;
+			if (bCompressed)
 			{
-				if (bCompressed)
-				{
-					using (DeflaterOutputStream zs = new DeflaterOutputStream(fs))
-						Serialize(tDoc, zs, Encoding.Unicode);
-				}
-				else
-				{
-					Serialize(tDoc, fs, Encoding.Unicode);
-				}
-				File.WriteAllBytes(sPath, fs.ToArray());
+				abData = SaveBinaryCompresssed(tDoc, Encoding.Unicode);
 			}
+			else
+			{
+				MemoryStream ms = new MemoryStream();
+				Serialize(tDoc, ms, Encoding.Unicode);
+				abData = ms.ToArray();
+			}
+			File.WriteAllBytes(sPath, abData);
 		}
 
 		public static T LoadBinaryCompressed(byte[] abData)
