@@ -554,8 +554,8 @@ namespace ZenraTra.Config
 		}
 
 		/// <summary>
-		/// A null or empty sPassword writes plain XML. Otherwise the XML is buffered in memory and
-		/// written to the file encrypted.
+		/// A null or empty sPassword writes plain XML, otherwise encrypted XML. Either way the XML
+		/// is buffered in memory and written to the file once serialized.
 		/// </summary>
 		public virtual bool Save(string sPath, string sPassword, out string sMsg)
 		{
