@@ -120,21 +120,21 @@ namespace ZenraTra.Config
         /// </summary>
         protected override void VerifyIdentity()
         {
-            string documentApplication = DefaultApplicationName;
-            string currentApplication = ApplicationName;
+            string currentApplication = DefaultApplicationName;
+            string documentApplication = ApplicationName;
             // Ordinal and case-sensitive: application names that differ only in case are rejected.
-            if (0 != String.Compare(currentApplication, documentApplication))
+            if (0 != String.Compare(documentApplication, currentApplication))
             {
-                Trace.WriteLine(String.Format("XMLConfig: document from application {0} loaded into application {1}", documentApplication, currentApplication));
+                Trace.WriteLine(String.Format("XMLConfig: document from application {0} loaded into application {1}", currentApplication, documentApplication));
                 throw new ApplicationException("XMLConfig: loaded document is not from this application ");
             }
-            string documentType = GetType().Name;
-            string instanceType = DocumentTypeName;
+            string instanceType = GetType().Name;
+            string documentType = DocumentTypeName;
             // The document type must equal the runtime class name, so a subclass cannot load a
             // file written by the base class.
-            if (0 != String.Compare(instanceType, documentType))
+            if (0 != String.Compare(documentType, instanceType))
             {
-                Trace.WriteLine(String.Format("XMLConfig: document type {0} loaded into document type {1}", instanceType, documentType));
+                Trace.WriteLine(String.Format("XMLConfig: document type {0} loaded into document type {1}", documentType, instanceType));
                 throw new ApplicationException("XMLConfig: loaded document is not of same type");
             }
             // The version check comes last; it throws when either version is missing or not in
