@@ -23,11 +23,11 @@ namespace WiScan
         public static NetworkHandler NetHandler { get; private set; }
 
         public delegate void AliasChanged(BSSHolder bssh);
-        private static AliasChanged h = null;
+        private static AliasChanged aliasChangedHandlers = null;
         /// <summary>
         /// Add and remove use a compare-exchange loop instead of a lock. If another thread replaced
-        /// h between the read and the exchange, the combine is redone on the new value so no
-        /// handler is lost.
+        /// aliasChangedHandlers between the read and the exchange, the combine is redone on the new
+        /// value so no handler is lost.
         /// </summary>
         public static event AliasChanged AliasChangedEvent
         {
@@ -37,10 +37,10 @@ namespace WiScan
                 AliasChanged oldh;
                 do
                 {
-                    oldh = h;
+                    oldh = aliasChangedHandlers;
                     newh = (AliasChanged)Delegate.Combine(oldh, value);
                 }
-                    while (Interlocked.CompareExchange(ref h, newh, oldh) != oldh);
+                    while (Interlocked.CompareExchange(ref aliasChangedHandlers, newh, oldh) != oldh);
             }
             remove
             {
@@ -48,10 +48,10 @@ namespace WiScan
                 AliasChanged oldh;
                 do
                 {
-                    oldh = h;
+                    oldh = aliasChangedHandlers;
                     newh = (AliasChanged)Delegate.Remove(oldh, value);
                 }
-                    while (Interlocked.CompareExchange(ref h, newh, oldh) != oldh);
+                    while (Interlocked.CompareExchange(ref aliasChangedHandlers, newh, oldh) != oldh);
             }
         }
 
@@ -88,7 +88,7 @@ namespace WiScan
             BSSHint bssh2 = new BSSHint(bssh);
             if (bssh1 != bssh2)
             {
-                h(bsse);
+                aliasChangedHandlers(bsse);
             }
         }
         //--------------------------------------------------------------------------

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace ZenraTra.Config
 {
 	/// <summary>
-	/// SerializeableOptions manages default value pairs for any object using the library.
+	/// SerializableOptions manages default value pairs for any object using the library.
 	/// Key plus String Data are saved and restored in the XML File. 
 	/// The Option keys and values are stored in this dictionary.
 	/// </summary>

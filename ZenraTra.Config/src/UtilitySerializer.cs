@@ -13,7 +13,7 @@ using System.Threading;
 namespace ZenraTra.Config
 {
 	/// <summary>
-	/// UtilitySerialzer class provides serialization and deserialization support for any
+	/// UtilitySerializer class provides serialization and deserialization support for any
 	/// class based upon it.
 	/// It handles serialization context protection, automatic options storage and extension identification.
 	/// </summary>
@@ -508,7 +508,7 @@ namespace ZenraTra.Config
 			return ivz;
 		}
 
-		private static bool CompareVersionSrings(EVersionLevel evl, string sv1, string sv2)
+		private static bool CompareVersionStrings(EVersionLevel evl, string sv1, string sv2)
 		{
 			int[] v1 = ParseVersionString(sv1);
 			int[] v2 = ParseVersionString(sv2);
@@ -531,7 +531,7 @@ namespace ZenraTra.Config
 			if (string.IsNullOrEmpty(DefaultVersion)) return false;
 			if (string.IsNullOrEmpty(VersionInformation)) return false;
 
-			return CompareVersionSrings(VersionLevelMatchRequirement, DefaultVersion, VersionInformation);
+			return CompareVersionStrings(VersionLevelMatchRequirement, DefaultVersion, VersionInformation);
 		}
 
 		public string CurrentDocumentFileNamePath( bool bCompressed)
@@ -891,7 +891,7 @@ namespace ZenraTra.Config
 
 				if(bEncrypted)
 				{
-					var bc = ICSharpCode.SharpZipLib.Zip.Compression.Streams.ZStreamer<TXML>.SaveBinaryCompresssed(tx, Encoding.Unicode);
+					var bc = ICSharpCode.SharpZipLib.Zip.Compression.Streams.ZStreamer<TXML>.SaveBinaryCompressed(tx, Encoding.Unicode);
 					var bcr = ZenraTra.Encryption.RijndaelStream.EncryptOnce(bc, sPassword, false);
 					FileStream efs = new FileStream(sPath, FileMode.OpenOrCreate, FileAccess.Write);
 					if (efs == null)

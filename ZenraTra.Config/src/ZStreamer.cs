@@ -27,7 +27,7 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
 			byte[] abData;
 			if (bCompressed)
 			{
-				abData = SaveBinaryCompresssed(tDoc, Encoding.Unicode);
+				abData = SaveBinaryCompressed(tDoc, Encoding.Unicode);
 			}
 			else
 			{
@@ -43,7 +43,7 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression.Streams
 			return Deserialize(new InflaterInputStream(new MemoryStream(abData)));
 		}
 
-		public static byte[] SaveBinaryCompresssed(T tDoc, Encoding enc)
+		public static byte[] SaveBinaryCompressed(T tDoc, Encoding enc)
 		{
 			MemoryStream ms = new MemoryStream();
 			using (DeflaterOutputStream zs = new DeflaterOutputStream(ms))
