@@ -59,8 +59,7 @@ namespace WiScan
 
             public override string ToString()
             {
-                string s = string.Format( "{0}, {1} ({2}, {3})", this.Address, NativeWifi.Wlan.WlanBssEntry.FormatBSSID( this.MACAddress ), this.AdapterAddress, this.Status.ToString() );
-                return s;
+                return string.Format( "{0}, {1} ({2}, {3})", this.Address, NativeWifi.Wlan.WlanBssEntry.FormatBSSID( this.MACAddress ), this.AdapterAddress, this.Status.ToString() );
             }
         }
 
@@ -167,8 +166,7 @@ namespace WiScan
                 if ( String.Compare( names[i], sStatus, ignoreCase: true ) == 0 )
                 {
                     Array a = Enum.GetValues( typeof( EStatus ) );
-                    EStatus status = (EStatus) a.GetValue( i );
-                    return status;
+                    return (EStatus) a.GetValue( i );
                 }
             }
             return EStatus.Unknown;
@@ -194,7 +192,6 @@ namespace WiScan
                 process.StartInfo.RedirectStandardOutput = true;
                 process.StartInfo.CreateNoWindow = true;
                 process.StartInfo.StandardOutputEncoding = Encoding.Default;
-                process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.Start();
                 string sAll = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();

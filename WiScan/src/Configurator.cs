@@ -122,9 +122,8 @@ namespace WiScan
         // note: Caller must call the 'Dispose' method of the returned Stream.
         public static Stream GetResourceStream(string sRes)
         {
-            string resName = UtilitySerializer.ResourceName(sRes, (string)null);
-            Stream stream = typeof(FormWiScan).Assembly.GetManifestResourceStream(resName);
-            return stream;
+            string resName = UtilitySerializer.ResourceName(sRes, null);
+            return typeof(FormWiScan).Assembly.GetManifestResourceStream(resName);
         }
 
         /// <summary>
@@ -165,8 +164,7 @@ namespace WiScan
             sErrorMessage = null;
             Configurator cfgNew = new Configurator();
             string sPathFile = cfgNew.DefaultDocumentFileNamePath();
-            bool bExists = File.Exists(sPathFile);
-            if (bExists)
+            if (File.Exists(sPathFile))
             {
                 if (!(UtilitySerializer.Load<Configurator>(sPathFile, null, out cfgNew, out sErrorMessage)))
                 {

@@ -42,8 +42,7 @@ namespace WiScan
 			sbNm.Append( sResName );
 			string sResNm = sbNm.ToString();
 
-			Stream sStrm = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( sResNm );
-			return sStrm;
+			return System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( sResNm );
 		}
 
 		// get resource string - the entire contents file of the specified resource string

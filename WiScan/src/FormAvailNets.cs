@@ -350,8 +350,8 @@ namespace WiScan
             if ( this.attrHolder != null && avnet.Network.dot11Ssid == this.attrHolder.Attributes.wlanAssociationAttributes.dot11Ssid )
             {
                 // it is the one we are connected to already
-                uint rcv = (uint) this.attrHolder.Attributes.wlanAssociationAttributes.rxRate;
-                uint trn = (uint) this.attrHolder.Attributes.wlanAssociationAttributes.txRate;
+                uint rcv = this.attrHolder.Attributes.wlanAssociationAttributes.rxRate;
+                uint trn = this.attrHolder.Attributes.wlanAssociationAttributes.txRate;
                 // The raw rates are divided by 1000 with integer division, so 54000 shows as 54
                 // and 5500 shows as 5.
                 sb.AppendFormat( ", Receive = {0}mHz, Transmit = {1}mHz", rcv/1000, trn/1000 );

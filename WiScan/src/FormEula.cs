@@ -26,7 +26,7 @@ namespace WiScan
         private void LoadEulaText()
         {
             string sEula = UtilitySerializer.GetResourceString("eula.rtf");
-            rchtbxEula.Rtf = (sEula);
+            rchtbxEula.Rtf = sEula;
             rchtbxEula.LinkClicked += new LinkClickedEventHandler(rchtbxEula_LinkClicked);
         }
         #endregion
@@ -36,7 +36,7 @@ namespace WiScan
         #region INTERNAL
         private void rchtbxEula_LinkClicked(object sender, LinkClickedEventArgs e)
         {
-            string sLink = e.LinkText as string;
+            string sLink = e.LinkText;
             // Opens the clicked link with whatever the shell associates with it.
             Process.Start(sLink);
         }

@@ -63,7 +63,7 @@ namespace WiScan
             this.tbarSignal.Value = Configurator.Current.MinimumSignalStrength;
             this.ckbxStripes.Checked = Configurator.Current.StripedBackground;
             this.ckbxFrequencies.Checked = Configurator.Current.ShowFrequencies;
-            this.nudMacDelta.Value = (decimal)Configurator.Current.MACComparisonDelta;
+            this.nudMacDelta.Value = Configurator.Current.MACComparisonDelta;
             this.ckbxUnify.Checked = Configurator.Current.UnifyARPNetworks;
             // Minimum and Maximum are set before Value because TrackBar throws when Value is
             // assigned outside its range.

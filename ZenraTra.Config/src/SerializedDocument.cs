@@ -92,9 +92,7 @@ namespace ZenraTra.Config
 			string sFolder = UtilitySerializer.FolderPathDefault();
 
 			// Combine folder with expected file name
-			string path = Path.Combine(sFolder, DocumentFileName);
-
-			return path;
+			return Path.Combine(sFolder, DocumentFileName);
 		}
 
 		/// <summary>

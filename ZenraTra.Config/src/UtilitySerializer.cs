@@ -67,8 +67,7 @@ namespace ZenraTra.Config
 		{
 			// OpenOrCreate keeps existing bytes, so the caller must truncate to the written length
 			// or a shorter save leaves old tail data.
-			FileStream fs = new FileStream(sFile, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
-			return fs;
+			return new FileStream(sFile, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
 		}
 
 		/// <summary>
@@ -133,7 +132,7 @@ namespace ZenraTra.Config
 
 			// Location defaults
 			string sMyDoc = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-			string sApp = DefaultApplicationName.ToString();
+			string sApp = DefaultApplicationName;
 			DefaultPath = Path.Combine(sMyDoc, sApp);
 
 			// File storage defaults
@@ -270,9 +269,8 @@ namespace ZenraTra.Config
 					}
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string s = ex.Message;
 			}
 
 			return sRes;
@@ -702,7 +700,7 @@ namespace ZenraTra.Config
 					var afs = new FileStream(sPath, FileMode.Open, FileAccess.Read);
 					var bs = new byte[afs.Length];
 
-					int ct = afs.Read(bs, 0, (int)afs.Length);
+					afs.Read(bs, 0, (int)afs.Length);
 					afs.Close(); afs.Dispose(); afs = null;
 
 					var bd = ZenraTra.Encryption.RijndaelStream.DecryptOnce(bs, sPassword, false);
@@ -738,9 +736,7 @@ namespace ZenraTra.Config
 				xrs.XmlResolver = null;
 				xrs.IgnoreWhitespace = true;
 				xrs.CheckCharacters = false;
-				object tt = xs.Deserialize(XmlReader.Create(aut, xrs));
-
-				txout = (TXML)tt;
+				txout = (TXML)xs.Deserialize(XmlReader.Create(aut, xrs));
 
 				// We need to know the path the document was loaded from
 				txout.LoadedDocumentPath = sPath;
@@ -813,7 +809,7 @@ namespace ZenraTra.Config
 					var afs = new FileStream(sPath, FileMode.Open, FileAccess.Read);
 					var bs = new byte[afs.Length];
 
-					int ct = afs.Read(bs, 0, (int)afs.Length);
+					afs.Read(bs, 0, (int)afs.Length);
 					afs.Close(); afs.Dispose(); afs = null;
 
 					var bd = ZenraTra.Encryption.RijndaelStream.DecryptOnce(bs, sPassword, false);
@@ -919,8 +915,7 @@ namespace ZenraTra.Config
 				leaveSerialization();
 			}
 
-			bool b2 = sMsg == null;
-			return b2;
+			return sMsg == null;
 		}
 
 	}

@@ -71,9 +71,8 @@ namespace ZenraTra.Forms
                     success = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string sTemp = ex.Message;
                 // On any failure, document types registered so far are removed again; the
                 // application key may remain.
                 UnregisterDocuments();
@@ -127,9 +126,8 @@ namespace ZenraTra.Forms
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string sTemp = ex.Message;
                 success = false;
             }
             return success;
