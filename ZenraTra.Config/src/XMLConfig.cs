@@ -125,7 +125,7 @@ namespace ZenraTra.Config
             // Ordinal and case-sensitive: application names that differ only in case are rejected.
             if (0 != String.Compare(documentApplication, currentApplication))
             {
-                Trace.WriteLine(String.Format("XMLConfig: document from application {0} loaded into application {1}", currentApplication, documentApplication));
+                Trace.WriteLine(String.Format("XMLConfig: document from application {0} loaded into application {1}", documentApplication, currentApplication));
                 throw new ApplicationException("XMLConfig: loaded document is not from this application ");
             }
             string instanceType = GetType().Name;
